@@ -60,9 +60,9 @@ public class NativeBridge : MonoBehaviour
         {
             Instance = this;
         }
-        // The Android bridge is always used here, including in the editor, where the getters fall
-        // back to their defaults.
-        nativeBridge = new BridgeAndroid();
+        // The Android bridge is used on the device; elsewhere, including the editor, the PC
+        // simulation stands in for it.
+        nativeBridge = (RuntimePlatform.Android == Application.platform) ? (IBridge)new BridgeAndroid() : new BridgePC();
 
         // These values are read once at startup and are not refreshed afterwards.
         this.adverStrategy = nativeBridge.getAderStrategy();

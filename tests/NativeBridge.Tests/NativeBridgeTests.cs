@@ -1,0 +1,164 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// NativeBridge as the engine joins it. Instance is the first NativeBridge started, and both the
+/// bridges and the Android side report to it, so listeners are added there.
+/// </summary>
+public class NativeBridgeTests
+{
+    private class Listener : IAdverListener
+    {
+        public string uuid { get; set; }
+        public List<AdCallbackType> results = new List<AdCallbackType>();
+        public List<AdReward> rewards = new List<AdReward>();
+
+        public void onAdverResult(AdCallbackType a_Result, AdReward a_Reward)
+        {
+            results.Add(a_Result);
+            rewards.Add(a_Reward);
+        }
+    }
+
+    private static NativeBridge Start(RuntimePlatform a_Platform)
+    {
+        Application.platform = a_Platform;
+        return new GameObject("NativeBridge").AddComponent<NativeBridge>();
+    }
+
+    private static Listener Listen(string a_Uuid = null)
+    {
+        Listener listener = new Listener { uuid = a_Uuid ?? Guid.NewGuid().ToString() };
+        NativeBridge.Instance.addListener(listener);
+        return listener;
+    }
+
+    private static AdReward Reward(Listener a_Listener)
+    {
+        return new AdReward(a_Listener.uuid, 1, 2, 30, "succ", "fail");
+    }
+
+    private static string Output(Action a_Action)
+    {
+        TextWriter console = Console.Out;
+        StringWriter writer = new StringWriter();
+        Console.SetOut(writer);
+        try
+        {
+            a_Action();
+        }
+        finally
+        {
+            Console.SetOut(console);
+        }
+        return writer.ToString();
+    }
+
+    private static void AssertReward(AdReward a_Reward, string a_Uuid)
+    {
+        Assert.Equal(new object[] { a_Uuid, 1, 2, 30, "succ", "fail" },
+            new object[] { a_Reward.uuid, a_Reward.source, a_Reward.type, a_Reward.count, a_Reward.promptSucc, a_Reward.promptFail });
+    }
+
+    [Fact]
+    public void StartOffDeviceReadsBridgePC()
+    {
+        NativeBridge bridge = Start(RuntimePlatform.LinuxEditor);
+
+        Assert.Equal(new object[] { 2, "0.0.0", "00000000", "Demo", "org.game.test" },
+            new object[] { bridge.adverStrategy, bridge.gameVersion, bridge.UMAppId, bridge.UMChannel, bridge.packageName });
+    }
+
+    [Fact]
+    public void AdsOffDeviceReachOnlyTheListenersOfTheirUuid()
+    {
+        NativeBridge bridge = Start(RuntimePlatform.LinuxEditor);
+        Listener listener = Listen();
+        Listener sameUuid = Listen(listener.uuid);
+        Listener other = Listen();
+
+        bridge.showVideoAd(Reward(listener));
+        bridge.showInsertAd(Reward(listener));
+        bridge.showBannerAd(Reward(listener));
+
+        AdCallbackType[] expected = { AdCallbackType.OnVideoPlayComplete, AdCallbackType.OnAdClick, AdCallbackType.OnAdShow };
+        Assert.Equal(expected, listener.results);
+        Assert.Equal(expected, sameUuid.results);
+        Assert.All(listener.rewards, (reward) => AssertReward(reward, listener.uuid));
+        Assert.Empty(other.results);
+    }
+
+    [Fact]
+    public void RemoveListenerStopsDelivery()
+    {
+        NativeBridge bridge = Start(RuntimePlatform.LinuxEditor);
+        Listener listener = Listen();
+
+        NativeBridge.Instance.removeListener(listener);
+        bridge.showVideoAd(Reward(listener));
+
+        Assert.Empty(listener.results);
+    }
+
+    [Fact]
+    public void CallbacksSentByNameGiveTheirType()
+    {
+        Start(RuntimePlatform.LinuxEditor);
+        Listener listener = Listen();
+        string json = JsonUtility.ToJson(Reward(listener));
+
+        foreach (AdCallbackType type in Enum.GetValues<AdCallbackType>())
+        {
+            // onAdShow for OnAdShow, and so on.
+            GameObject.Find("NativeBridge").SendMessage("o" + type.ToString().Substring(1), json);
+        }
+
+        Assert.Equal(Enum.GetValues<AdCallbackType>(), listener.results);
+    }
+
+    [Fact]
+    public void EmptyJsonOrEmptyUuidDispatchesNothing()
+    {
+        NativeBridge bridge = Start(RuntimePlatform.LinuxEditor);
+        Listener listener = Listen("");
+
+        bridge.showVideoAd();
+        bridge.showVideoAd(Reward(listener));
+        GameObject.Find("NativeBridge").SendMessage("onAdShow", "{\"count\":1}");
+        NativeBridge.Instance.removeListener(listener);
+
+        Assert.Empty(listener.results);
+    }
+
+    [Fact]
+    public void ToastExitAndLevelsOffDeviceAreLogged()
+    {
+        NativeBridge bridge = Start(RuntimePlatform.LinuxEditor);
+
+        string output = Output(() =>
+        {
+            bridge.toastShow("hello", true);
+            bridge.startLevel("3");
+            bridge.finishLevel("3");
+            bridge.failLevel("4");
+            bridge.exitGame();
+        });
+
+        Assert.Equal(new[] { "hello,True", "startLevel() 3", "finishLevel() 3", "failLevel() 4", "exitGame" },
+            output.Split(Environment.NewLine, StringSplitOptions.RemoveEmptyEntries));
+    }
+
+    [Fact]
+    public void DDOLKeepsItsGameObjectOnLoad()
+    {
+        GameObject kept = new GameObject("Kept");
+
+        kept.AddComponent<ad.DDOL>();
+
+        Assert.True(kept.dontDestroyOnLoad);
+        Assert.False(new GameObject("Other").dontDestroyOnLoad);
+    }
+}
