@@ -1,4 +1,5 @@
 using System;
+using com.unity3d.player;
 using UnityEngine;
 
 /// <summary>
@@ -16,11 +17,17 @@ public class GameListener : IAdverListener
 
 /// <summary>
 /// Does the engine's part: makes the GameObject that holds NativeBridge, then plays a game's calls.
+/// With the argument "android" it plays the Android player, which starts the game's activity first.
 /// </summary>
 public static class Program
 {
     public static void Main(string[] a_Args)
     {
+        if (a_Args.Length > 0 && "android" == a_Args[0])
+        {
+            Application.platform = RuntimePlatform.Android;
+            UnityPlayer.currentActivity = new GameActivity(1, "1.4.2", "org.game.demo", "5e8c1f0a2b", "GooglePlay");
+        }
         GameObject bridgeObject = new GameObject("NativeBridge");
         bridgeObject.AddComponent<ad.DDOL>();
         NativeBridge bridge = bridgeObject.AddComponent<NativeBridge>();

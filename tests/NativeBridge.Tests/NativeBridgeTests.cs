@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using com.unity3d.player;
 using UnityEngine;
 using Xunit;
 
@@ -23,10 +24,16 @@ public class NativeBridgeTests
         }
     }
 
-    private static NativeBridge Start(RuntimePlatform a_Platform)
+    private static NativeBridge Start(RuntimePlatform a_Platform, GameActivity a_Activity = null)
     {
         Application.platform = a_Platform;
+        UnityPlayer.currentActivity = a_Activity;
         return new GameObject("NativeBridge").AddComponent<NativeBridge>();
+    }
+
+    private static GameActivity Activity()
+    {
+        return new GameActivity(1, "1.2.3", "org.game.device", "KEY", "CHANNEL");
     }
 
     private static Listener Listen(string a_Uuid = null)
@@ -57,6 +64,16 @@ public class NativeBridgeTests
         return writer.ToString();
     }
 
+    private static object[] Values(NativeBridge a_Bridge)
+    {
+        return new object[] { a_Bridge.adverStrategy, a_Bridge.gameVersion, a_Bridge.UMAppId, a_Bridge.UMChannel, a_Bridge.packageName };
+    }
+
+    private static string[] Lines(string a_Output)
+    {
+        return a_Output.Split(Environment.NewLine, StringSplitOptions.RemoveEmptyEntries);
+    }
+
     private static void AssertReward(AdReward a_Reward, string a_Uuid)
     {
         Assert.Equal(new object[] { a_Uuid, 1, 2, 30, "succ", "fail" },
@@ -68,8 +85,7 @@ public class NativeBridgeTests
     {
         NativeBridge bridge = Start(RuntimePlatform.LinuxEditor);
 
-        Assert.Equal(new object[] { 2, "0.0.0", "00000000", "Demo", "org.game.test" },
-            new object[] { bridge.adverStrategy, bridge.gameVersion, bridge.UMAppId, bridge.UMChannel, bridge.packageName });
+        Assert.Equal(new object[] { 2, "0.0.0", "00000000", "Demo", "org.game.test" }, Values(bridge));
     }
 
     [Fact]
@@ -148,7 +164,7 @@ public class NativeBridgeTests
         });
 
         Assert.Equal(new[] { "hello,True", "startLevel() 3", "finishLevel() 3", "failLevel() 4", "exitGame" },
-            output.Split(Environment.NewLine, StringSplitOptions.RemoveEmptyEntries));
+            Lines(output));
     }
 
     [Fact]
@@ -160,5 +176,59 @@ public class NativeBridgeTests
 
         Assert.True(kept.dontDestroyOnLoad);
         Assert.False(new GameObject("Other").dontDestroyOnLoad);
+    }
+
+    [Fact]
+    public void StartOnDeviceReadsTheActivity()
+    {
+        NativeBridge bridge = Start(RuntimePlatform.Android, Activity());
+
+        Assert.Equal(new object[] { 1, "1.2.3", "KEY", "CHANNEL", "org.game.device" }, Values(bridge));
+    }
+
+    [Fact]
+    public void VideoAdOnDeviceComesBackThroughUnitySendMessage()
+    {
+        NativeBridge bridge = Start(RuntimePlatform.Android, Activity());
+        Listener listener = Listen();
+
+        bridge.showVideoAd(Reward(listener));
+
+        Assert.Equal(new[] { AdCallbackType.OnVideoPlayComplete }, listener.results);
+        AssertReward(listener.rewards[0], listener.uuid);
+    }
+
+    [Fact]
+    public void WithNoActivityTheGettersDefaultAndEveryAdFails()
+    {
+        NativeBridge bridge = Start(RuntimePlatform.Android);
+        Listener listener = Listen();
+
+        bridge.showVideoAd(Reward(listener));
+        bridge.showInsertAd(Reward(listener));
+        bridge.showBannerAd(Reward(listener));
+
+        Assert.Equal(new object[] { 0, "0.0.0", "000000000", "DEMO", "org.game.example" }, Values(bridge));
+        Assert.Equal(new[] { AdCallbackType.OnAdFailed, AdCallbackType.OnAdFailed, AdCallbackType.OnAdFailed }, listener.results);
+        Assert.All(listener.rewards, (reward) => AssertReward(reward, listener.uuid));
+    }
+
+    [Fact]
+    public void ToastExitAndLevelsOnDeviceReachTheActivityAndUmeng()
+    {
+        NativeBridge bridge = Start(RuntimePlatform.Android, Activity());
+
+        string output = Output(() =>
+        {
+            bridge.toastShow("long", true);
+            bridge.toastShow("short");
+            bridge.startLevel("3");
+            bridge.finishLevel("3");
+            bridge.failLevel("4");
+            bridge.exitGame();
+        });
+
+        Assert.Equal(new[] { "GameActivity toast (1): long", "GameActivity toast (0): short", "UMGameAgent startLevel: 3",
+            "UMGameAgent finishLevel: 3", "UMGameAgent failLevel: 4", "GameActivity finish()" }, Lines(output));
     }
 }
