@@ -12,7 +12,7 @@ namespace UnityEngine
         private object target;
         private Type type;
 
-        public AndroidJavaObject(object a_Target, Type a_Type)
+        internal AndroidJavaObject(object a_Target, Type a_Type)
         {
             target = a_Target;
             type = a_Type;
