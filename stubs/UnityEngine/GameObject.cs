@@ -1,5 +1,4 @@
 // Stand-in for the Unity engine's GameObject: no engine runs here.
-using System;
 using System.Collections.Generic;
 using System.Reflection;
 
