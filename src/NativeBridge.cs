@@ -233,14 +233,15 @@ public class NativeBridge : MonoBehaviour
             // A missing or empty uuid skips dispatch, so every listener must use a non-empty uuid.
             if (null != evt && evt.uuid.Length > 0)
             {
-                // An index loop is used; a listener that adds or removes listeners during its
-                // callback shifts the indexes and the count mid-loop.
-                for (int i = 0; i < listeners.Count; i++)
+                // A copy is walked, so a listener that adds or removes listeners during its
+                // callback shifts no index of this loop.
+                IAdverListener[] current = listeners.ToArray();
+                for (int i = 0; i < current.Length; i++)
                 {
                     // Several listeners sharing one uuid all receive the result.
-                    if (null != listeners[i] && listeners[i].uuid == evt.uuid)
+                    if (null != current[i] && current[i].uuid == evt.uuid)
                     {
-                        listeners[i].onAdverResult(a_EventType, evt);
+                        current[i].onAdverResult(a_EventType, evt);
                     }
                 }
             }

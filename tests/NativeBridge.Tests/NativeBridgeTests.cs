@@ -16,11 +16,16 @@ public class NativeBridgeTests
         public string uuid { get; set; }
         public List<AdCallbackType> results = new List<AdCallbackType>();
         public List<AdReward> rewards = new List<AdReward>();
+        public bool removeOnResult;
 
         public void onAdverResult(AdCallbackType a_Result, AdReward a_Reward)
         {
             results.Add(a_Result);
             rewards.Add(a_Reward);
+            if (removeOnResult)
+            {
+                NativeBridge.Instance.removeListener(this);
+            }
         }
     }
 
@@ -117,6 +122,14 @@ public class NativeBridgeTests
         bridge.showVideoAd(Reward(listener));
 
         Assert.Empty(listener.results);
+
+        // A listener that removes itself in its callback leaves the next one its result.
+        Listener leaving = Listen();
+        leaving.removeOnResult = true;
+        Listener staying = Listen(leaving.uuid);
+        bridge.showVideoAd(Reward(leaving));
+
+        Assert.Single(staying.results);
     }
 
     [Fact]
