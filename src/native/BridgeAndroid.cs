@@ -11,7 +11,7 @@ namespace native
         /// Unity's Android player class; its static currentActivity is the game's activity that the
         /// ad and toast calls target.
         /// </summary>
-        private const string UNITY_CALSS_NAME = "com.unity3d.player.UnityPlayer";
+        private const string UNITY_CLASS_NAME = "com.unity3d.player.UnityPlayer";
         private const string UNITY_OBJECT_NAME = "currentActivity";
         private const string UMENG_GAME_CLASS = "com.umeng.analytics.game.UMGameAgent";
 
@@ -25,7 +25,7 @@ namespace native
         public BridgeAndroid()
         {
             //获取Android类
-            AndroidJavaClass unity = new AndroidJavaClass(UNITY_CALSS_NAME);
+            AndroidJavaClass unity = new AndroidJavaClass(UNITY_CLASS_NAME);
             // An early return here also leaves umengGameClass unassigned.
             if (unity == null)
             {
