@@ -62,7 +62,7 @@ public class NativeBridge : MonoBehaviour
         }
         // The Android bridge is used on the device; elsewhere, including the editor, the PC
         // simulation stands in for it.
-        nativeBridge = (RuntimePlatform.Android == Application.platform) ? (IBridge)new BridgeAndroid() : new BridgePC();
+        nativeBridge = (RuntimePlatform.Android == Application.platform) ? new BridgeAndroid() : new BridgePC();
 
         // These values are read once at startup and are not refreshed afterwards.
         this.adverStrategy = nativeBridge.getAderStrategy();
